@@ -26,7 +26,10 @@ public static class scene_builder
     static void build(string scene)
     {
         panels.Clear();
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        wire(camera.AddComponent<camera_sound>());
+        new GameObject("ads") { tag = "ads_obj" }.AddComponent<ad_service>();
         new GameObject("links").AddComponent<links>();
         if (scene == "main_menu")
         {
@@ -35,11 +38,14 @@ public static class scene_builder
             label("coins_label", show_values.value_type.coins);
             label("air_strikes_label", show_values.value_type.airstrike);
             label("medic_packs_label", show_values.value_type.medic);
+            button("music_btn", "Music");
+            button("sound_btn", "Sound");
         }
         else
         {
             var gui = new GameObject("gui").AddComponent<InGameGUI>();
             wire(gui);
+            find("loading_obj").AddComponent<loading>();
             find("store_panel").AddComponent<store>();
             var controller = new GameObject("store_item_controller") { tag = "store_item_controller" };
             controller.AddComponent<store_item_controller>().in_game_gui = gui;
@@ -72,6 +78,8 @@ public static class scene_builder
             else if (field.FieldType == typeof(AudioSource)) value = component.gameObject.AddComponent<AudioSource>();
             else if (field.FieldType == typeof(AudioClip)) value = new AudioClip { name = name, length = 1 };
             else if (field.FieldType == typeof(AudioClip[])) value = Enumerable.Range(0, 3).Select(i => new AudioClip { name = name + "_" + i, length = 1 }).ToArray();
+            else if (field.FieldType == typeof(Image)) value = component.gameObject.AddComponent<Image>();
+            else if (field.FieldType == typeof(Sprite)) value = new Sprite { name = name };
             if (value != null) field.SetValue(component, value);
         }
     }
@@ -82,6 +90,14 @@ public static class scene_builder
         var values = label.AddComponent<show_values>();
         values.type = type;
         values.text = label.AddComponent<Text>();
+    }
+
+    // The music or sound button, with the key of the setting that it shows.
+    static void button(string name, string key)
+    {
+        var sprite = new GameObject(name).AddComponent<button_sprite>();
+        sprite.key = key;
+        wire(sprite);
     }
 
     public static GameObject find(string name)

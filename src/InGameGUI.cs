@@ -75,6 +75,8 @@ total_level_rockets=enemy_spawner.max_rockets;
 store_controller=GameObject.FindGameObjectWithTag("store_item_controller").GetComponent<store_item_controller>();
 last_saved_missile_count=PlayerPrefs.GetInt("saved_missiles",0);
 can_fire=false;
+StartCoroutine(permit_to_fire());
+PlayerPrefs.SetInt("Playing_first_time",0);
 if(GameObject.FindGameObjectWithTag("ads_obj")!=null){
 	ads_obj=	GameObject.FindGameObjectWithTag("ads_obj");
 }
@@ -144,6 +146,7 @@ if(!PlayerPrefs.HasKey("video_watched")){
 
 	public void rate_us_pressed(){
 	Application.OpenURL(links.rate_us_link);
+	PlayerPrefs.SetInt("rate_us_pressed",1);
         Camera.main.SendMessage("play_click_sound");
 }
 

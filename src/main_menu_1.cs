@@ -50,6 +50,8 @@ public class main_menu_1 : MonoBehaviour
         {
             isSoundMute = false;
         }
+        GameManager1.isMusicMute = isMusicMute;
+        GameManager1.isSoundMute = isSoundMute;
         ///get the count of levels unlocked
         levels_unlocked = PlayerPrefs.GetInt("levels_unlocked");
         // The flag is cleared as soon as it is read, so the jump straight to weapon selection
@@ -100,8 +102,8 @@ public class main_menu_1 : MonoBehaviour
     }
     public void setting_btn_pressed()
     {
-        // set_player_prefs writes 1 on a new install, so no ad shows here until the key is changed
-        // to 0.
+        // set_player_prefs writes 1 on a new install, so no ad shows here until a level has been
+        // played (InGameGUI.Start writes 0).
         if (read_date.dev_release && PlayerPrefs.GetInt("Playing_first_time",0)==0)
         {
             show_ads();
@@ -135,6 +137,7 @@ public class main_menu_1 : MonoBehaviour
     public void rate_us_btn_pressed()
     {
         Application.OpenURL(links.rate_us_link);
+        PlayerPrefs.SetInt("rate_us_pressed", 1);
         Camera.main.SendMessage("Click");
     }
     public void more_game_pressed()
@@ -163,9 +166,7 @@ public class main_menu_1 : MonoBehaviour
         {
             show_ads();
         }
-        // The static mission_no is reset before it is used, so the offset is zero and the pressed
-        // number passes through unchanged, e.g. 3 stays 3.
-        mission_no = 0;
+        // The mission picked before adds 20 levels each, e.g. mission 1 and level 3 give 23.
         level_no = level_no_pressed;
         level_no = level_no + mission_no * 20;
 
