@@ -19,6 +19,7 @@ public abstract class scene_test
         PlayerPrefs.DeleteAll();
         GameManager.level_no = 1;
         GameManager.soldier_killed = GameManager.humvee_destroyed = GameManager.heli_destroyed = 0;
+        main_menu_1.mission_no = 0;
         GameManager1.make_weapon_selection = GameManager1.isMusicMute = GameManager1.isSoundMute = false;
         InGameGUI.rate_us_iterator = 1;
         Time.timeScale = 1;
@@ -30,6 +31,16 @@ public abstract class scene_test
     protected void play(params string[] lines)
     {
         foreach (var line in lines) scene_builder.run(line);
+    }
+
+    protected static string text(string name)
+    {
+        return scene_builder.find(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    protected void clear_output()
+    {
+        output.GetStringBuilder().Clear();
     }
 
     protected static bool shown(string name)
