@@ -135,7 +135,8 @@ public static class scene_builder
     // An object's name gives that object; else a number, true or false, or the word itself.
     static object value(string word)
     {
-        if (find(word) != null) return find(word);
+        var named = find(word);
+        if (named != null) return named;
         if (int.TryParse(word, out int number)) return number;
         if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float real)) return real;
         if (bool.TryParse(word, out bool flag)) return flag;
