@@ -29,7 +29,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip clip, float volumeScale = 1)
         {
             Console.WriteLine("plays " + clip.name);
-            playing_until = System.Math.Max(playing_until, Time.real + clip.length);
+            playing_until = Math.Max(playing_until, Time.real + clip.length);
         }
     }
 }

@@ -87,8 +87,7 @@ namespace UnityEngine
                 found = true;
                 try
                 {
-                    var result = method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
-                    if (result is IEnumerator routine) { ((MonoBehaviour)component).StartCoroutine(routine); }
+                    method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
                 }
                 catch (TargetInvocationException e)
                 {
