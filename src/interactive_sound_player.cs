@@ -97,14 +97,12 @@ audio_player.PlayOneShot(request_air_support,1);
 
 public void play_under_heavyfire()
 {
-	generic_player(you_not_forjob);
 	if(GameManager1.isSoundMute){return;}
 audio_player.PlayOneShot(under_heavy_fire,1);	
 }
 
 public void play_spotted_sound()
 {
-generic_player(spotted_sound);
 	if(GameManager1.isSoundMute){return;}
 audio_player.PlayOneShot(spotted_sound,1);	
 }

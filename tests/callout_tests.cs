@@ -21,7 +21,7 @@ public class callout_tests : scene_test
     public void each_callout_plays_its_clip(string call, string clip)
     {
         play("callouts " + call);
-        Assert.Contains("plays " + clip, output.ToString());
+        Assert.StartsWith("plays " + clip, Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("plays ")));
     }
 
     [Fact]
