@@ -64,8 +64,7 @@ public     GameObject adv_obj;
 void Awake(){
 Mode=0;
 player_health=100;
-// -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-Screen.sleepTimeout=-1;
+Screen.sleepTimeout=SleepTimeout.NeverSleep;
 Screen.orientation=ScreenOrientation.LandscapeLeft;		
 }
 	void Start () {
