@@ -89,8 +89,7 @@ if(!PlayerPrefs.HasKey("video_watched")){
 
 	update_soldier_killed();
 	// Zero damage starts the display at 100 health with the armour label hidden.
-	int temp_health=0;
-	health_changes(temp_health);
+	health_changes(0);
 	}
 
 	void Update () {
@@ -249,13 +248,10 @@ public void next_button_pressed(){
         // give 40 + 10 + 10 = 60.
         int coins_per_kill = Random.Range(3, 6);
 
-        total_coins = 0;
         total_coins = (soldier_killed * coins_per_kill) + infantry_units_killed * 5 + heli_destroyed * 10;
         // Coins are computed on a loss too, but they are saved and shown only on a win.
         if (game_status == true) {
-            int previous_coins = 0;
-
-            previous_coins = PlayerPrefs.GetInt("total_coins");
+            int previous_coins = PlayerPrefs.GetInt("total_coins");
             previous_coins += total_coins;
 
             PlayerPrefs.SetInt("total_coins", previous_coins);
