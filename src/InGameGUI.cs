@@ -12,7 +12,7 @@ float native_height = 800;
 bool is_game_ended;
 bool game_status;
 int soldier_killed;
-int infantry_units_killed;
+int humvee_destroyed;
 int heli_destroyed;
 int total_coins;
 int player_health;
@@ -241,14 +241,14 @@ public void next_button_pressed(){
 
     public void calculate_scores() {
         soldier_killed = GameManager.soldier_killed;
-        infantry_units_killed = GameManager.humvee_destroyed;
+        humvee_destroyed = GameManager.humvee_destroyed;
         heli_destroyed = GameManager.heli_destroyed;
 
         // Each soldier is worth 3 to 5 coins. For example, 10 soldiers at 4, 2 humvees and 1 heli
         // give 40 + 10 + 10 = 60.
         int coins_per_kill = Random.Range(3, 6);
 
-        total_coins = (soldier_killed * coins_per_kill) + infantry_units_killed * 5 + heli_destroyed * 10;
+        total_coins = (soldier_killed * coins_per_kill) + humvee_destroyed * 5 + heli_destroyed * 10;
         // Coins are computed on a loss too, but they are saved and shown only on a win.
         if (game_status == true) {
             int previous_coins = PlayerPrefs.GetInt("total_coins");
@@ -264,9 +264,9 @@ public void next_button_pressed(){
             // as it moves to 10.
             if (level_no >= level_unlocked) {
                 if (level_unlocked == max_level_playable) {
-                    int temp_count = PlayerPrefs.GetInt("air_strike_count");
-                    temp_count += 3;
-                    PlayerPrefs.SetInt("air_strike_count",temp_count);
+                    int saved_air_strikes = PlayerPrefs.GetInt("air_strike_count");
+                    saved_air_strikes += 3;
+                    PlayerPrefs.SetInt("air_strike_count",saved_air_strikes);
                 }
 
                 level_unlocked++;
@@ -400,9 +400,9 @@ public void next_button_pressed(){
     }
 
     public void share_add_coins() {
-        int total_coin = PlayerPrefs.GetInt("total_coins");
-        total_coin = total_coin + 100;
-        PlayerPrefs.SetInt("total_coins", total_coin);
+        int saved_coins = PlayerPrefs.GetInt("total_coins");
+        saved_coins = saved_coins + 100;
+        PlayerPrefs.SetInt("total_coins", saved_coins);
         total_coins = total_coins+ 100;
 		game_end_total_coins.text = total_coins.ToString();
     }
@@ -420,9 +420,9 @@ public void next_button_pressed(){
     public void reward_video_add_coins() {
         // The saved total gains the level's coins a second time, and the shown amount doubles. For
         // example, 60 won adds 60 more and shows 120.
-        int total_coin = PlayerPrefs.GetInt("total_coins");
-        total_coin = total_coin + total_coins;
-        PlayerPrefs.SetInt("total_coins", total_coin);
+        int saved_coins = PlayerPrefs.GetInt("total_coins");
+        saved_coins = saved_coins + total_coins;
+        PlayerPrefs.SetInt("total_coins", saved_coins);
         doubled_panel.SetActive(true);
 
         total_coins = total_coins + total_coins;
