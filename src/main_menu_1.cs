@@ -76,10 +76,10 @@ public class main_menu_1 : MonoBehaviour
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         // FindObjectsOfType only returns active objects, so labels on hidden panels refresh
         // through their own OnEnable instead.
-        show_values[] t = (show_values[])FindObjectsOfType(typeof(show_values));
-        foreach (show_values j in t)
+        show_values[] value_labels = (show_values[])FindObjectsOfType(typeof(show_values));
+        foreach (show_values value_label in value_labels)
         {
-            j.show();
+            value_label.show();
         }
     }
 
@@ -91,9 +91,9 @@ public class main_menu_1 : MonoBehaviour
         Camera.main.SendMessage("Click");
         if (anim.Length>0)
         {
-            foreach (GameObject j in anim)
+            foreach (GameObject anim_obj in anim)
             {
-                j.SetActive(false);
+                anim_obj.SetActive(false);
             }
            
         }
@@ -113,9 +113,9 @@ public class main_menu_1 : MonoBehaviour
         Camera.main.SendMessage("Click");
         if (anim.Length>0)
         {
-            foreach (GameObject k in anim)
+            foreach (GameObject anim_obj in anim)
             {
-                k.SetActive(false);
+                anim_obj.SetActive(false);
             }
 
         }
@@ -145,9 +145,9 @@ public class main_menu_1 : MonoBehaviour
         Application.OpenURL(links.more_games_link1);
         Camera.main.SendMessage("Click");
     }
-    public void mission_btn_pressed(int mission_no1)
+    public void mission_btn_pressed(int mission_no_pressed)
     {
-        mission_no = mission_no1;
+        mission_no = mission_no_pressed;
         mission_selection_panel.SetActive(false);
         level_selection_panel.SetActive(true);
         Camera.main.SendMessage("Click");     
